@@ -1,0 +1,24 @@
+/// <summary>
+/// Unity stores enum fields as integers, so add new screens at the end.
+/// </summary>
+public enum SCREEN_NAME
+{
+    MAIN_MENU,
+    SELECTION_MENU,
+    GAME_PLAY,
+    PAUSE,
+    GAME_OVER,
+    LEVEL_COMPLETE,
+    LEVEL_SELECTION,
+    LEVEL_DESCRIPTION,
+    SETTINGS,
+    LOADING,
+    MODE_SELECTION,
+    SHOP
+}
+
+public enum GAME_MODE
+{
+    CITY_MODE,
+    DESERT_MODE
+}
