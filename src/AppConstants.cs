@@ -22,3 +22,27 @@ public enum GAME_MODE
     CITY_MODE,
     DESERT_MODE
 }
+
+/// <summary>
+/// PlayerPrefs keys.
+/// </summary>
+public static class AppConstants
+{
+    public const string LEVEL = "LEVEL";
+    public const string TOTAL_COINS = "TOTAL_COINS";
+    public const string TOTAL_ARROWS = "TOTAL_ARROWS";
+}
+
+public enum GAME_STATUS
+{
+    GAME_PLAY,
+    PAUSE,
+    GAME_OVER,
+    SUCCESS
+}
+
+public enum GameOverReason
+{
+    ARMY_WON,
+    OUT_OF_ARROW
+}
