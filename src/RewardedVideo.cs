@@ -19,6 +19,11 @@ public class RewardedVideo : MonoBehaviour
 		ConsoliAds.onRewardedVideoAdCompletedEvent += OnRewardedVideoCompleted;
 	}
 
+	private void OnDestroy()
+	{
+		ConsoliAds.onRewardedVideoAdCompletedEvent -= OnRewardedVideoCompleted;
+	}
+
 	private void Update ()
 	{
 		

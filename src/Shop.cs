@@ -16,6 +16,10 @@ public class Shop : UIScreen
 		message.sprite = messageWatchVid;
 		ConsoliAds.onRewardedVideoAdCompletedEvent += OnRewardedVideoAdCompleted;
 	}
+	private void OnDestroy()
+	{
+		ConsoliAds.onRewardedVideoAdCompletedEvent -= OnRewardedVideoAdCompleted;
+	}
 	private void Update ()
 	{
 		

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -132,7 +131,7 @@ namespace UnityEngine
         internal static List<GameObject> roots = new List<GameObject>();
         internal static string scene;
         internal static bool loading;
-        internal static AsyncOperation pending;
+        public static AsyncOperation pending;
 
         public static IEnumerable<Component> All() => roots.ToList().SelectMany(Tree);
 
@@ -141,6 +140,8 @@ namespace UnityEngine
 
         internal static void Load(string name)
         {
+            foreach (Component c in roots.Where(g => !g.kept).SelectMany(Tree).ToList())
+                if (c.awoken) Call(c, "OnDestroy");
             roots.RemoveAll(g => !g.kept);
             int first = roots.Count;
             scene = name;
@@ -185,9 +186,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            if (pending != null && pending.progress < 0.9f)
-                pending.progress = Math.Min(0.9f, pending.progress + 0.3f);
-            else if (pending != null)
+            if (pending != null && pending.progress >= 0.9f)
             {
                 AsyncOperation done = pending;
                 pending = null;
@@ -209,26 +208,17 @@ namespace UnityEngine
             foreach (Component c in live) Call(c, "Update");
             foreach (Component c in live)
                 if (c.coroutine != null && !(c.coroutine.Current is AsyncOperation op && !op.isDone)) Step(c);
+            if (pending != null) pending.progress = Math.Min(0.9f, pending.progress + 0.3f);
         }
 
-        /// <summary>The renderer: what the screen shows, as text.</summary>
-        public static string Render(string screen, GameObject root, bool music)
-        {
-            StringBuilder text = new StringBuilder($"[{screen}] music {(music ? "on" : "off")}, listener {(AudioListener.pause ? "paused" : "on")}\n");
-            Print(root, root.name, text);
-            return text.ToString();
-        }
+        /// <summary>The renderer: the screen, then each active Text and Image under it, as text.</summary>
+        public static string Render(string screen, GameObject root, bool music) =>
+            $"[{screen}] music {(music ? "on" : "off")}, listener {(AudioListener.pause ? "paused" : "on")}\n" + Print(root, root.name);
 
-        private static void Print(GameObject g, string path, StringBuilder text)
-        {
-            foreach (Component c in g.components)
-            {
-                if (c is UI.Text t) text.Append($"  {path}: \"{t.text}\"\n");
-                if (c is UI.Image i) text.Append($"  {path}: " + (i.sprite != null ? "sprite " + i.sprite.name : "fill " + i.fillAmount) + "\n");
-            }
-            foreach (Transform child in g.transform.children)
-                if (child.gameObject.activeSelf) Print(child.gameObject, path + "/" + child.gameObject.name, text);
-        }
+        private static string Print(GameObject g, string path) =>
+            string.Concat(g.components.Select(c => c is UI.Text t ? $"  {path}: \"{t.text}\"\n"
+                : c is UI.Image i ? $"  {path}: " + (i.sprite != null ? "sprite " + i.sprite.name : "fill " + i.fillAmount) + "\n" : ""))
+            + string.Concat(g.transform.children.Where(k => k.gameObject.activeSelf).Select(k => Print(k.gameObject, path + "/" + k.gameObject.name)));
     }
 }
 
