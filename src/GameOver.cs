@@ -41,8 +41,9 @@ public class GameOver : UIScreen
 
     public void OnRewardedVideoAdCompleted()
     {
-        // Set before resuming so a later game over does not offer the video again.
+        // Set, and the panel closed, before resuming so a later game over does not offer the video again.
         GameManager.isVideoShown = true;
+        rewardedVideo.SetActive(false);
         // Any other reason leaves this screen open with nothing restored.
         switch (GameController.Instance.GetGameOverReason())
         {
