@@ -90,6 +90,7 @@ namespace UnityEngine
     {
         public float progress;
         public bool isDone;
+        internal bool ready;
         internal string scene;
     }
 
@@ -186,7 +187,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            if (pending != null && pending.progress >= 0.9f)
+            if (pending != null && pending.ready)
             {
                 AsyncOperation done = pending;
                 pending = null;
@@ -208,7 +209,9 @@ namespace UnityEngine
             foreach (Component c in live) Call(c, "Update");
             foreach (Component c in live)
                 if (c.coroutine != null && !(c.coroutine.Current is AsyncOperation op && !op.isDone)) Step(c);
-            if (pending != null) pending.progress = Math.Min(0.9f, pending.progress + 0.3f);
+            if (pending == null) return;
+            pending.ready = pending.progress >= 0.9f;
+            pending.progress = Math.Min(0.9f, pending.progress + 0.3f);
         }
 
         /// <summary>The renderer: the screen, then each active Text and Image under it, as text.</summary>
