@@ -73,6 +73,8 @@ public class Tests
         Shows("SettingsMenu.OnSoundButton", "listener paused");
         Shows("SettingsMenu.OnSoundButton", "listener on");
         Shows("SettingsMenu.OnSoundButton", "listener paused");
+        Assert.DoesNotContain("Settings", Tap("MainMenu.OnSettingsButton"));
+        Tap("MainMenu.OnSettingsButton");
         Assert.DoesNotContain("Settings", Tap("SettingsMenu.onCloseButton"));
         Assert.Contains("[GAME_PLAY] music on, listener paused", ToGame());
         Shows("GamePlayUI.OnPauseButton", "[PAUSE]");
@@ -106,6 +108,7 @@ public class Tests
             Assert.Equal((coins, arrows), (Coins, Arrows));
         }
         Shows("Shop.OnCloseButton true", "[MAIN_MENU]");
+        Assert.False(Engine.All().OfType<Shop>().Single().gameObject.activeSelf);
     }
 
     [Fact]
@@ -149,8 +152,9 @@ public class Tests
         Assert.Contains("Level4/Lock", screen);
         Shows("LevelSelection.OnLevelButton 4", "[LEVEL_SELECTION]");
         Shows("LevelSelection.OnBackButton", "[MAIN_MENU]");
-        Tap("MainMenu.OnPlayButton");
-        Shows("LevelSelection.OnLevelButton 3", "[LOADING]");
+        PlayerPrefs.SetInt(AppConstants.LEVEL, 2);
+        Shows("MainMenu.OnPlayButton", "Level3/Lock");
+        Shows("LevelSelection.OnLevelButton 2", "[LOADING]");
     }
 
     [Fact]
@@ -207,6 +211,7 @@ public class Tests
         ToGame();
         Tap("GameController.DamageCastle 100");
         Shows("RewardedVideo.ShowRewardedVideo", "HealthBar: fill 1");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
