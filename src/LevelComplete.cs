@@ -18,9 +18,9 @@ public class LevelComplete : UIScreen
         ConsoliAds.Instance.ShowInterstitial(1);
         base.OnEnable();
 
-        // The stored unlock count rises by one per completion only while the selected level is
-        // below 10.
-        if (Singleton<GameManager>.Instance.selectedLevel < 10)
+        // Completing the newest unlocked level, below 10, unlocks the next one; a replay of an
+        // earlier level unlocks nothing.
+        if (Singleton<GameManager>.Instance.selectedLevel < 10 && Singleton<GameManager>.Instance.selectedLevel == PlayerPrefs.GetInt(AppConstants.LEVEL))
             PlayerPrefs.SetInt(AppConstants.LEVEL, PlayerPrefs.GetInt(AppConstants.LEVEL) + 1);
 
         // Coins equal remaining castle health, truncated; 62.8 health awards 62 coins.
