@@ -14,8 +14,8 @@ public class RewardedVideo : MonoBehaviour
 	private void Start ()
 	{
 		text.sprite = messageWatch;
-		// The completion event is static and shared, so any completed rewarded ad, including one
-		// started from the shop, reaches the game-over screen.
+		// The completion event is static and shared, so ads started from the shop reach here too;
+		// only one watched while this panel shows continues the round.
 		ConsoliAds.onRewardedVideoAdCompletedEvent += OnRewardedVideoCompleted;
 	}
 
@@ -38,6 +38,7 @@ public class RewardedVideo : MonoBehaviour
 	}
 	void OnRewardedVideoCompleted()
 	{
+		if (!gameObject.activeInHierarchy) return;
         GameOver over = (GameOver)GameManager.UI.GetUI(SCREEN_NAME.GAME_OVER);
         over.OnRewardedVideoAdCompleted();
 	}

@@ -141,8 +141,12 @@ namespace UnityEngine
 
         internal static void Load(string name)
         {
+            // A destroyed component has no GameObject left, as in Unity.
             foreach (Component c in roots.Where(g => !g.kept).SelectMany(Tree).ToList())
+            {
                 if (c.awoken) Call(c, "OnDestroy");
+                c.gameObject = null;
+            }
             roots.RemoveAll(g => !g.kept);
             int first = roots.Count;
             scene = name;

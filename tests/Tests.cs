@@ -132,10 +132,12 @@ public class Tests
         Assert.Equal(50, Coins);
         Tap("Shop.OnCloseButton true");
         ToGame();
+        Tap("GameController.DamageCastle 100");
+        Tap("RewardedVideo.ShowRewardedVideo");
         Tap("GamePlayUI.OnPauseButton");
         Tap("SettingsMenu.OnMenuButton");
         Tap("MainMenu.OnShopButton");
-        Tap("Shop.OnRewardedVideoButton");
+        Shows("Shop.OnRewardedVideoButton", "[SHOP]");
         Assert.Equal(100, Coins);
         ConsoliAds.Instance.rewardedVideoAvailable = false;
         Tap("Shop.OnBuyArrowButton 3");
@@ -182,8 +184,11 @@ public class Tests
     }
 
     [Fact]
-    public void GameOverOffersTheVideoContinueOnce()
+    public void GameOverOffersTheVideoContinueOnceAlsoAfterAReload()
     {
+        Start(arrows: 1);
+        ToGame();
+        Tap("GameController.ShootArrow");
         Start(arrows: 1);
         ToGame();
         Shows("GameController.ShootArrow", "GAME_OVER/RewardedVideo/Message: sprite WatchVideo");
@@ -228,12 +233,15 @@ public class Tests
     }
 
     [Fact]
-    public void LevelCompleteFromLevelTenUnlocksNothing()
+    public void LevelCompleteFromLevelTenOrAReplayUnlocksNothing()
     {
-        Start(arrows: 5, level: 10);
-        ToGame(10);
-        Tap("GameController.ArmyDefeated");
-        Assert.Equal(10, PlayerPrefs.GetInt(AppConstants.LEVEL));
+        foreach (int level in new[] { 2, 10 })
+        {
+            Start(arrows: 5, level: 10);
+            ToGame(level);
+            Tap("GameController.ArmyDefeated");
+            Assert.Equal(10, PlayerPrefs.GetInt(AppConstants.LEVEL));
+        }
     }
 
     [Fact]
