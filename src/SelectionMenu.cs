@@ -6,7 +6,7 @@ using UnityEngine.Advertisements;
 
 public class SelectionMenu : UIScreen
 {    
-	int num = 1;
+	int videoRequests = 1;
     public override void OnEnable()
     {
 		GameManager.isVideoShown = false;
@@ -44,11 +44,11 @@ public class SelectionMenu : UIScreen
     public void ShowRewardedVideo()
     {
         Debug.Log("ShowRewardedVideo");
-        if (num % 2 == 0)
+        if (videoRequests % 2 == 0)
         {
 
         }
-        num = num + 1;
+        videoRequests = videoRequests + 1;
     }
 
     public void OnVideoCompleted()
